@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Net.Http;
+using System.Net.Http.Json;
 using System.Threading.Tasks;
 using Dapper;
 using maliat.Models;
@@ -77,6 +79,12 @@ namespace maliat
 
         public async Task CallService()
         {
+            using var client = new HttpClient();
+
+            foreach (var request in await PrepareData())
+            {
+                (await client.PostAsJsonAsync(setting.url, request)).EnsureSuccessStatusCode();
+            }
         }
     }
 }

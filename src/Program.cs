@@ -1,0 +1,1 @@
+await new maliat.ActionHelper().CallService();
