@@ -15,7 +15,7 @@ namespace maliat
     {
         public async Task<List<OtmsHeaders>> GetHeader()
         {
-            using IDbConnection cnn = new SqlConnection(setting.cnn.ToString());
+            using IDbConnection cnn = new SqlConnection(setting.cnn);
 
             int id = 1;
 
@@ -28,7 +28,7 @@ namespace maliat
 
         public async Task<List<OtmsFooters>> GetFooters()
         {
-            using IDbConnection cnn = new SqlConnection(setting.cnn.ToString());
+            using IDbConnection cnn = new SqlConnection(setting.cnn);
 
             int id = 1;
 
@@ -39,7 +39,7 @@ namespace maliat
 
         public async Task<List<OtmsPays>> GetPays()
         {
-            using IDbConnection cnn = new SqlConnection(setting.cnn.ToString());
+            using IDbConnection cnn = new SqlConnection(setting.cnn);
 
             int id = 1;
 
